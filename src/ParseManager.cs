@@ -1,0 +1,328 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PreciseLog.Models;
+using PreciseLog.Utils;
+
+namespace PreciseLog
+{
+    public class ParseManager
+    {
+        private FileStream _fileStream;
+        private StreamReader _streamReader;
+
+        private List<float> _sogArray;
+        private SogManager _sogManager;
+
+        private DateTime _currTime;
+        private DateTime _prevTime;
+
+        private TimeSpan _diff;
+
+        /// <summary>
+        /// Samples each file at every interval seconds. All lines sharing the sampled second are
+        /// merged into one Field, and lines in between are skipped. Files should be in time order.
+        /// </summary>
+        private List<string[]> ParseFilesEx(List<FileInfo> files, int interval, int dataTypes)
+        {
+            _sogArray = new List<float>();
+
+            var LinesListToSend = new List<string[]>();
+
+            string tempLine = null;
+
+            int prevYear = 0,
+                prevHour = 0;
+
+            int currYear = 0,
+                currHour = 0;
+
+            foreach (var fileInfo in files)
+            {
+                Field field = null;
+                string meridian = "";
+
+                // NextHour and LastHour hold seconds values despite their names. They reset per
+                // file, so the first line of each file always starts a sample.
+                int NextHour = -1;
+
+                int LastHour = -1;
+
+                int tempTime = -1;
+
+                _streamReader = LoadFileToRead(fileInfo.FullName);
+
+                /* Parse file name information */
+                currYear = BlackboxUtils.ParseFilenameDate(fileInfo.Name);
+                currHour = BlackboxUtils.ParseFilenameTime(fileInfo.Name);
+
+                /* Clear SOG moving average cache */
+                if (!(currYear == prevYear && (currYear - prevYear) == 1 || (currHour - prevHour) == 1))
+                {
+                    _sogArray.Clear();
+                }
+
+                while (!_streamReader.EndOfStream)
+                {
+                    tempLine = _streamReader.ReadLine();
+
+                    /* Meridian parsing and settings configuration */
+                    if (tempLine.Substring(0, 2).Equals("*0"))
+                    {
+                        meridian = BlackboxUtils.ExtractMeridian(tempLine);
+                    }
+                    else if (!IsCommentLine(tempLine))
+                    {
+                        var lineType = BlackboxUtils.GetLineType(tempLine);
+
+                        // If the seconds do not parse, TryParse leaves tempTime at 0.
+                        int.TryParse(BlackboxUtils.ExtractSecondsFromTime(
+                            BlackboxUtils.ExtractTime(tempLine, lineType)), out tempTime);
+
+                        _currTime = BlackboxUtils.ExtractDateTime(tempLine);
+
+                        // Speed is stored for every type 0 line, sampled or not, so the moving
+                        // average sees the full series. The time gap is taken from the previous
+                        // type 0 line.
+                        if (lineType == 0)
+                        {
+                            _diff = _currTime - _prevTime;
+
+                            var sec = _diff.TotalSeconds;
+
+                            var sog = BlackboxUtils.ExtractSOG(tempLine, lineType);
+
+                            _sogManager.StoreSog(sog, _diff);
+
+                            _prevTime = _currTime;
+                        }
+
+                        // Another line at the sampled second, e.g. a different sensor, is merged
+                        // into the current Field.
+                        if (tempTime == LastHour )
+                        {
+                            var tmpLineData = BlackboxUtils.ExtractDataEx(tempLine, lineType);
+
+                            if (lineType == 0)
+                            {
+                                // The last two columns are replaced with the smoothed speed and
+                                // its quality. Values use the invariant culture so the decimal
+                                // point stays '.'.
+                                tmpLineData[tmpLineData.Length - 2] = _sogManager.MovingAverage.ToString(System.Globalization.CultureInfo.InvariantCulture);
+
+                                tmpLineData[tmpLineData.Length - 1] = _sogManager.MovingAverageQuality.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                            }
+
+                            SaveOnObject(field, tmpLineData, lineType);
+                        }
+                        else if (tempTime >= NextHour)
+                        {
+                            // The next sample is due interval seconds after this line. With
+                            // interval 5 and a line at second 12, the next sample is taken at
+                            // second 17 or later.
+                            NextHour = tempTime + interval;
+
+                            if (tempTime != LastHour)
+                            {
+                                if (field != null)
+                                {
+                                    // The previous sample is complete and is emitted before a new
+                                    // Field starts.
+                                    LinesListToSend.Add(field.ToArray());
+                                    field = null;
+                                }
+
+                                field = new Field();
+
+                                field.meridian = meridian;
+
+                                LastHour = tempTime;
+                            }
+
+                            var tmpLineData = BlackboxUtils.ExtractDataEx(tempLine, lineType);
+
+                            if (lineType == 0)
+                            {
+                                tmpLineData[tmpLineData.Length - 2] = _sogManager.MovingAverage.ToString(System.Globalization.CultureInfo.InvariantCulture);
+
+                                tmpLineData[tmpLineData.Length - 1] = _sogManager.MovingAverageQuality.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                            }
+
+                            SaveOnObject(field, tmpLineData, lineType);
+                            LastHour = tempTime;
+                        }
+                    }
+                }
+
+                /* Account to last sequence from file */
+                if (field != null)
+                {
+                    LinesListToSend.Add(field.ToArray());
+                }
+
+                /* Store for next file */
+                prevYear = currYear;
+                prevHour = currHour;
+            }
+
+            return LinesListToSend;
+        }
+
+        /// <summary>
+        /// Close the file streaming and stream reader
+        /// </summary>
+        /// <param name="name"></param>
+        /// <returns>The stremreader from the given file</returns>
+        private StreamReader LoadFileToRead(string name)
+        {
+            if (_streamReader != null)
+            {
+                _streamReader.Close();
+                _streamReader = null;
+            }
+
+            if (_fileStream != null)
+            {
+                _fileStream.Close();
+                _fileStream = null;
+            }
+
+            if (_fileStream == null && _streamReader == null)
+            {
+                _fileStream = File.Open(name,
+                                        FileMode.Open,
+                                        FileAccess.Read,
+                                        FileShare.ReadWrite);
+
+                return new StreamReader(_fileStream);
+            }
+            return null;
+
+        }
+
+        /// <summary>
+        /// Lines shorter than their type needs are ignored. Date and time keep the first value seen
+        /// for the Field. Other columns are overwritten by later lines at the same second.
+        /// </summary>
+        private void SaveOnObject(Field field, string[] data, int type)
+        {
+            switch (type)
+            {
+                case 0:
+
+                    if (data.Length < 12)
+                    {
+                        return;
+                    }
+
+                    if (string.IsNullOrEmpty(field.date))
+                    {
+                        field.date = data[0];
+                    }
+
+                    if (string.IsNullOrEmpty(field.time))
+                    {
+                        field.time = data[1];
+                    }
+
+                    field.utmLatitude = data[2];
+
+                    field.utmLongitude = data[3];
+
+                    field.gyroValue = data[4];
+
+                    field.pitch = data[5];
+
+                    field.roll = data[6];
+
+                    field.heave = data[7];
+
+
+                    if (data.Length > 10)
+                    {
+                        field.speedOverGround = data[8];
+
+                        field.sogMovingAverage = data[10];
+
+                        field.sogMAQuality = data[11];
+
+                        field.courseOverGround = data[9];
+                    }
+                    else
+                    {
+                        field.speedOverGround = "";
+
+                        field.sogMovingAverage = "";
+
+                        field.sogMAQuality = "";
+
+                        field.courseOverGround = "";
+                    }
+
+                    break;
+
+
+                case 1:
+
+                    if (data.Length < 6)
+                    {
+                        return;
+                    }
+
+                    if (string.IsNullOrEmpty(field.time))
+                    {
+                        field.time = data[0];
+                    }
+
+                    field.transponderEast = data[1];
+
+                    field.transponderNorth = data[2];
+
+                    field.transponderDepth = data[3];
+
+                    field.transponderTransversalDistance = data[4];
+
+                    field.transponderLongitudinalDistance = data[5];
+
+                    break;
+
+                case 2:
+
+                    if (data.Length < 4)
+                    {
+                        return;
+                    }
+
+                    if (string.IsNullOrEmpty(field.date))
+                    {
+                        field.date = data[0];
+                    }
+
+                    if (string.IsNullOrEmpty(field.time))
+                    {
+                        field.time = data[1];
+                    }
+
+                    field.windSpeed = data[2];
+
+                    field.windDirection = data[3];
+
+                    break;
+
+                default: return;
+            }
+        }
+
+        /// <summary>
+        /// The line must not be empty; line[0] throws on "".
+        /// </summary>
+        private bool IsCommentLine(string line)
+        {
+            if (line[0] == '*')
+            {
+                return true;
+            }
+            return false;
+        }
+    }
+}
