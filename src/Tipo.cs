@@ -4,7 +4,7 @@ namespace PreciseLog
     /// Single-bit flags so several data types can be combined in one mask, for example GPS | MRU =
     /// 5.
     /// </summary>
-    public enum QDataType
+    public enum DataType
     {
         GPS = 1 << 0,
         GYRO = 1 << 1,
