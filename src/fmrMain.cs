@@ -1074,9 +1074,8 @@ namespace PreciseLog
         }
 
         /// <summary>
-        /// Re-reads the save path and SOG window after the dialog is confirmed. Here the window
-        /// must be a whole number of minutes, since int.Parse throws FormatException on anything
-        /// else.
+        /// Re-reads the save path and SOG window after the dialog is confirmed. The window is taken
+        /// as fmrMain_Load takes it, with a new SogManager, so no readings of the old window remain.
         /// </summary>
         private void optionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -1084,7 +1083,9 @@ namespace PreciseLog
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 savePath = Config.SavefilePath;
-                sogManager.Window = int.Parse(Config.SOGMaWindow) * 60;
+                double.TryParse(Config.SOGMaWindow, out sogMaWindow);
+                sogMaWindow *= 60;
+                sogManager = new SogManager((int)sogMaWindow);
             }
         }
 
@@ -1335,25 +1336,25 @@ namespace PreciseLog
                         line[11] = Field.NAK; line[12] = Field.NAK; line[13] = Field.NAK;
                     }
 
-                    float num, num1, num2;
+                    double num, num1, num2;
 
 
-                    float.TryParse(line[9], fs, culture, out num);
+                    double.TryParse(line[9], fs, culture, out num);
                     line[9] = string.Format(culture, "{0:0.00}", num / 100);
 
 
-                    float.TryParse(line[10], fs, culture, out num1);
+                    double.TryParse(line[10], fs, culture, out num1);
                     line[10] = string.Format(culture, "{0:0.00}", num1 / 100);
 
-                    float.TryParse(line[11], fs, culture, out num2);
+                    double.TryParse(line[11], fs, culture, out num2);
                     line[11] = string.Format(culture, "{0:0.00}", num2 / 100);
 
 
-                    float test, test1;
-                    float.TryParse(line[12], fs, culture, out test);
+                    double test, test1;
+                    double.TryParse(line[12], fs, culture, out test);
                     line[12] = string.Format(culture, "{0:0.00}", test / 100);
 
-                    float.TryParse(line[13], fs, culture, out test1);
+                    double.TryParse(line[13], fs, culture, out test1);
                     line[13] = string.Format(culture, "{0:0.00}", test1 / 100);
 
 

@@ -35,13 +35,14 @@ namespace PreciseLog.Utils
 
             // Only names whose part before the last dot is an integer are kept. The range check is
             // inclusive on both ends. The oldest and newest values must be integer strings, or
-            // Parse throws while the filter runs.
+            // Parse throws while the filter runs. The names are yyyyMMddHH, so name order is time
+            // order, whatever order the file system lists them in.
             selectedFiles = selectedFiles.Where(file => 
                                          file.Name.LastIndexOf('.') >= 0
                                          && Int32.TryParse(file.Name.Remove(file.Name.LastIndexOf('.')), out int _) 
                                          && Int32.Parse(file.Name.Remove(file.Name.LastIndexOf('.'))) >= Int32.Parse(oldest) 
                                          && Int32.Parse(file.Name.Remove(file.Name.LastIndexOf('.'))) <= Int32.Parse(newest)
-                                         ).ToArray();
+                                         ).OrderBy(file => file.Name).ToArray();
 
             return selectedFiles;
         }
