@@ -157,14 +157,15 @@ namespace PreciseLog.Tests
             Assert.Equal("Warning", Answer(() => Click("btnStart")));
             data.SetItemChecked(0, true);
 
-            SelectGeneralRange(10, 9);
-            Assert.Equal("Error", Answer(() => Click("btnStart")));
-
+            // No log in those hours.
             SelectGeneralRange(1, 2);
             Assert.Equal("Error", Answer(() => Click("btnStart")));
 
-            SelectGeneralRange(9, 10);
+            // A reversed range is refused before the directory is looked at.
             Config.BlackboxPath = Path.Combine(saveDir, "missing");
+            SelectGeneralRange(10, 9);
+            Assert.Equal("Error", Answer(() => Click("btnStart")));
+            SelectGeneralRange(9, 10);
             Assert.Null(Answer(() => Click("btnStart")));
             Assert.Equal("Directory of log was not found in your system root.", status.Text);
             Assert.True(Get<Button>(form, "btnStart").Enabled);
@@ -174,6 +175,8 @@ namespace PreciseLog.Tests
             Click("btn_loadTransponders");
             Assert.Null(Answer(() => Click("btn_startTransponders")));
             Assert.Equal("No transponder selected", status.Text);
+            SelectTranspondersRange(10, 9);
+            Assert.Equal("Error", Answer(() => Click("btn_startTransponders")));
             Assert.Empty(SavedFiles());
         }
 
