@@ -33,7 +33,6 @@ namespace PreciseLog
 			if (file != null && !reader.EndOfStream) {
 				line = reader.ReadLine ();
 				length = line.Length;
-				reader.BaseStream.Position += length;
 			}
 			return line;
 		}

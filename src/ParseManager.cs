@@ -67,13 +67,17 @@ namespace PreciseLog
                     tempLine = _streamReader.ReadLine();
 
                     /* Meridian parsing and settings configuration */
-                    if (tempLine.Substring(0, 2).Equals("*0"))
+                    if (tempLine.StartsWith("*0"))
                     {
                         meridian = BlackboxUtils.ExtractMeridian(tempLine);
                     }
                     else if (!IsCommentLine(tempLine))
                     {
                         var lineType = BlackboxUtils.GetLineType(tempLine);
+
+                        // A blank or cut-off line has no type and is skipped.
+                        if (lineType == -1)
+                            continue;
 
                         // If the seconds do not parse, TryParse leaves tempTime at 0.
                         int.TryParse(BlackboxUtils.ExtractSecondsFromTime(
@@ -314,11 +318,11 @@ namespace PreciseLog
         }
 
         /// <summary>
-        /// The line must not be empty; line[0] throws on "".
+        /// A blank line is not a comment.
         /// </summary>
         private bool IsCommentLine(string line)
         {
-            if (line[0] == '*')
+            if (line.StartsWith("*"))
             {
                 return true;
             }

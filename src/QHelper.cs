@@ -163,7 +163,7 @@ public class QHelper
             * B) + 6 * B - r * FC7 * (61 + xi * (662 + xi * (1320 + 720 * xi))))))
             / g;
 
-        return false;
+        return true;
     }
 
     /// <summary>
@@ -272,10 +272,11 @@ public class QHelper
 
         var Milesema2 = GradosLon;
 
-        // {0:F1} on an int prints a trailing ".0", e.g. "12.0°".
-        posxgms = string.Format("{0:F1}° {1:F0}' {2:F0}.{3:F0}'' ", (int)GradLat, Math.Abs(MinLat), Math.Abs(SegLat), Math.Abs(Milesema1));
+        // {1:F1} on an int prints a trailing ".0", e.g. "12.0°". The sign is written apart, so an
+        // angle between 0 and -1 degree keeps it, and the thousandths keep their leading zeros.
+        posxgms = string.Format("{0}{1:F1}° {2:F0}' {3:F0}.{4:000}'' ", posxrad < 0 ? "-" : "", Math.Abs(GradLat), Math.Abs(MinLat), Math.Abs(SegLat), Math.Abs(Milesema1));
 
-        posygms = string.Format("{0:F1}° {1:F0}' {2:F0}.{3:F0}'' ", (int)GradLon, Math.Abs(MinLon), Math.Abs(SegLon), Math.Abs(Milesema2));
+        posygms = string.Format("{0}{1:F1}° {2:F0}' {3:F0}.{4:000}'' ", posyrad < 0 ? "-" : "", Math.Abs(GradLon), Math.Abs(MinLon), Math.Abs(SegLon), Math.Abs(Milesema2));
     }
 
     #endregion

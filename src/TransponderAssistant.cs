@@ -28,8 +28,9 @@ namespace PreciseLog
 
             foreach (var file in files)
             {
-                // The second argument lets the reader detect the encoding from a byte order mark.
-                using (StreamReader reader = new StreamReader(file.FullName, true))
+                // Opened like the other log readers, so a log still being written can be read. The
+                // second argument lets the reader detect the encoding from a byte order mark.
+                using (StreamReader reader = new StreamReader(File.Open(file.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), true))
                 {
                     while (!reader.EndOfStream)
                     {

@@ -163,9 +163,9 @@ namespace PreciseLog
         }
 
         /// <summary>
-        /// Fills the date pickers: years newest first, months 1 to 12, days 1 to 31, hours 1 to 24.
-        /// Every list except years starts at 1, which the setup helpers rely on when they select by
-        /// value minus one.
+        /// Fills the date pickers: years newest first, months 1 to 12, days 1 to 31, hours 0 to 23.
+        /// Months and days start at 1, which the setup helpers rely on when they select by value
+        /// minus one; hours start at 0 and are selected by their value.
         /// </summary>
         private void fmrMain_Load(object sender, EventArgs e)
         {
@@ -217,13 +217,13 @@ namespace PreciseLog
                 cbx_endDayT.Items.Add(i + 1);
             }
 
-            // Hours are listed 1 to 24, not 0 to 23.
+            // Hours are listed 0 to 23, as the log file names count them.
             for (int i = 0; i < 24; ++i)
             {
-                cbxBeginHour.Items.Add(i + 1);
-                cbx_beginHourT.Items.Add(i + 1);
-                cbxEndHour.Items.Add(i + 1);
-                cbx_endHourT.Items.Add(i + 1);
+                cbxBeginHour.Items.Add(i);
+                cbx_beginHourT.Items.Add(i);
+                cbxEndHour.Items.Add(i);
+                cbx_endHourT.Items.Add(i);
             }
 
             // The default range runs from the same hour yesterday to the current hour today, on
@@ -249,8 +249,8 @@ namespace PreciseLog
         }
 
         /// <summary>
-        /// Years are found by value because their list runs newest first. Months, days and hours
-        /// are selected by index value minus one because those lists start at 1.
+        /// Years are found by value because their list runs newest first. Months and days are
+        /// selected by index value minus one because those lists start at 1, hours by their value.
         /// </summary>
         private void SetupInitialDateTime(int begin_year, int begin_month, int begin_day, int begin_hour,
                                                                        int end_year, int end_month, int end_day, int end_hour)
@@ -258,12 +258,12 @@ namespace PreciseLog
             cbxBeginYear.SelectedIndex = cbxBeginYear.Items.IndexOf(begin_year);
             cbxBeginMonth.SelectedIndex = begin_month - 1;
             cbxBeginDay.SelectedIndex = begin_day - 1;
-            cbxBeginHour.SelectedIndex = begin_hour - 1;
+            cbxBeginHour.SelectedIndex = begin_hour;
 
             cbxEndYear.SelectedIndex = cbxEndYear.Items.IndexOf(end_year);
             cbxEndMonth.SelectedIndex = end_month - 1;
             cbxEndDay.SelectedIndex = end_day - 1;
-            cbxEndHour.SelectedIndex = end_hour - 1;
+            cbxEndHour.SelectedIndex = end_hour;
         }
 
         /// <summary>
@@ -275,12 +275,12 @@ namespace PreciseLog
             cbx_beginYearT.SelectedIndex = cbx_beginYearT.Items.IndexOf(begin_year);
             cbx_beginMonthT.SelectedIndex = begin_month - 1;
             cbx_beginDayT.SelectedIndex = begin_day - 1;
-            cbx_beginHourT.SelectedIndex = begin_hour - 1;
+            cbx_beginHourT.SelectedIndex = begin_hour;
 
             cbx_endYearT.SelectedIndex = cbx_endYearT.Items.IndexOf(end_year);
             cbx_endMonthT.SelectedIndex = end_month - 1;
             cbx_endDayT.SelectedIndex = end_day - 1;
-            cbx_endHourT.SelectedIndex = end_hour - 1;
+            cbx_endHourT.SelectedIndex = end_hour;
         }
 
         /// <summary>
@@ -414,7 +414,7 @@ namespace PreciseLog
                 frequency = mytime * 60;
 
             saveFileDialog1.Title = "Save as...";
-            saveFileDialog1.Filter = "Excel File|.xlsx";
+            saveFileDialog1.Filter = "Excel File|*.xlsx";
             saveFileDialog1.FilterIndex = 0;
             saveFileDialog1.FileName = "POS_LOG_" + DateTime.Now.ToString("ddMMyyyy_HHmmss");
             saveFileDialog1.DefaultExt = ".xlsx";
@@ -422,7 +422,7 @@ namespace PreciseLog
             saveFileDialog1.RestoreDirectory = false;
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                savePath = saveFileDialog1.InitialDirectory;
+                savePath = Path.GetDirectoryName(saveFileDialog1.FileName);
 
                 if (blackboxDirectory != null && blackboxDirectory.Exists)
                 {
@@ -550,11 +550,10 @@ namespace PreciseLog
                 while (!reader.EndOfStream)
                 {
                     line = reader.ReadLine();
-                    // Every line needs at least two characters, because Substring(0, 2) throws
-                    // ArgumentOutOfRangeException on shorter ones, blank lines included. A "*0"
-                    // line sets the meridian for rows opened after it. Any other line starting
-                    // with '*' is skipped as a comment.
-                    if (line.Substring(0, 2).Equals("*0"))
+                    // A "*0" line sets the meridian for rows opened after it. Any other line
+                    // starting with '*' is skipped as a comment. A blank or cut-off line has no
+                    // type and is dropped below.
+                    if (line.StartsWith("*0"))
                     {
                         meridian = BlackboxUtils.ExtractMeridian(line);
                     }
@@ -822,7 +821,7 @@ namespace PreciseLog
                     string work = reader.ReadLine();
                     line = work;
                     AUX_PERIOD++;
-                    if (line.Substring(0, 2).Equals("*0"))
+                    if (line.StartsWith("*0"))
                     {
                         int end = line.IndexOf(" ", 3, line.Length - 1 - 3);
                         meridian = line.Substring(3, end - 3);
@@ -1045,12 +1044,11 @@ namespace PreciseLog
         }
 
         /// <summary>
-        /// Any line starting with '*' counts as a comment. The line must be non-empty, because
-        /// indexing an empty string throws.
+        /// Any line starting with '*' counts as a comment; a blank line does not.
         /// </summary>
         private bool IsCommentLine(string line)
         {
-            if (line[0] == '*') return true;
+            if (line.StartsWith("*")) return true;
             else return false;
         }
 
@@ -1488,7 +1486,7 @@ namespace PreciseLog
         /// <summary>
         /// Lists the acoustic and inertial codes found in the range so the user can tick them. The
         /// result must contain both the "a" and "i" keys; the Dictionary indexer throws
-        /// KeyNotFoundException if either is absent.
+        /// KeyNotFoundException if either is absent. A range without logs gives no result.
         /// </summary>
         private void btn_loadTransponders_Click(object sender, EventArgs e)
         {
@@ -1535,6 +1533,12 @@ namespace PreciseLog
             }
 
             transponders = TransponderAssistant.GetTransponders(files);
+
+            if (transponders == null)
+            {
+                MessageBox.Show("The are no files in the period specified.", "Error");
+                return;
+            }
 
             foreach (string transp in transponders["a"])
                 chklist_acoustics.Items.Add(transp);
@@ -1588,7 +1592,7 @@ namespace PreciseLog
             }
 
             var fileList = new List<FileInfo>(files);
-            if (chklist_acoustics.SelectedItems.Count <= 0 && chklist_inertials.SelectedItems.Count <= 0)
+            if (chklist_acoustics.CheckedItems.Count <= 0 && chklist_inertials.CheckedItems.Count <= 0)
             {
                 toolStripStatusLabel1.Text = "No transponder selected";
                 return;
@@ -1606,7 +1610,7 @@ namespace PreciseLog
                 frequency = mytime * 60;
 
             saveFileDialog1.Title = "Save as...";
-            saveFileDialog1.Filter = "Excel File|.xlsx";
+            saveFileDialog1.Filter = "Excel File|*.xlsx";
             saveFileDialog1.FilterIndex = 0;
             saveFileDialog1.FileName = "TRANSPONDERS_LOG_" + DateTime.Now.ToString("ddMMyyyy_HHmmss");
             saveFileDialog1.DefaultExt = ".xlsx";

@@ -53,13 +53,15 @@ namespace PreciseLog
         private async void btnOk_Click(object sender, EventArgs e)
         {
             // Config is filled before UpdateIni because it writes from Config, not from the
-            // controls. The window text is saved even while its box is disabled.
+            // controls. The window text is saved even while its box is disabled. A reading gap
+            // that is not a whole number keeps the previous one, as an empty path does.
             Config.SavefilePath = txtSaveDirectory.Text;
             Config.BlackboxPath = txtBlackboxDirectory.Text;
             Config.WindPath = txtWindDirectory.Text;
             Config.UseSOGMovingAverage = chkSOGMa.Checked;
             Config.SOGMaWindow = txtMAWindow.Text;
-            Config.ParseReadWindow = int.Parse(txt_readingGap.Text);
+            if (int.TryParse(txt_readingGap.Text, out int readingGap))
+                Config.ParseReadWindow = readingGap;
             await UpdateIni();
             // Set after the await, so the dialog stays open until the file is written.
             DialogResult = DialogResult.OK;

@@ -59,9 +59,9 @@ namespace PreciseLog.Export
                     row2++;
                 }
 
-                // Inertial columns start right after the last acoustic column; with no acoustic
-                // transponders col is still 0 here.
-                headerCounter = col;
+                // Inertial columns start right after the three acoustic columns, whether or not
+                // the record has acoustic transponders.
+                headerCounter += 3;
                 row2 = row;
 
                 /* Escribir los valores de los transpondedores inerciales */

@@ -18,7 +18,8 @@ namespace PreciseLog.Export
         public GeneralExporter()
         {
             // Repeats the base constructor's setup, so a fresh package and worksheet replace the
-            // ones the base created.
+            // ones the base created, which are released first.
+            excel.Dispose();
             excel = new ExcelPackage();
             excel.Workbook.Worksheets.Add(defaultWorksheetName);
             ws = excel.Workbook.Worksheets[defaultWorksheetName];

@@ -334,16 +334,16 @@ namespace PreciseLog.Utils
                     data.Add(line.Substring(startIndex + 1, lenght - 1));
 
                     startIndex = line.IndexOf('z');
-                    lastIndex = line.IndexOf('a');
+                    lastIndex = line.IndexOf('l');
                     lenght = lastIndex - startIndex;
                     data.Add(line.Substring(startIndex + 1, lenght - 1));
 
-                    startIndex = line.IndexOf('a');
-                    lastIndex = line.IndexOf('g');
+                    startIndex = line.IndexOf('l');
+                    lastIndex = line.IndexOf('m');
                     lenght = lastIndex - startIndex;
                     data.Add(line.Substring(startIndex + 1, lenght - 1));
 
-                    startIndex = line.IndexOf('g');
+                    startIndex = line.IndexOf('m');
                     lastIndex = line.Length;
                     lenght = lastIndex - startIndex;
                     data.Add(line.Substring(startIndex + 1, lenght - 1));
@@ -398,9 +398,9 @@ namespace PreciseLog.Utils
         /// <returns>A string array.</returns>
         public static string[] ExtractDataEx(string line, int type)
         {
-            // This mirrors ExtractData, with differences in type 0 SOG detection, type 1 '/'
-            // suffix handling and type 3 field letters. Callers should expect different column
-            // counts between the two methods.
+            // This mirrors ExtractData, with differences in type 0 SOG detection and in the
+            // handling of a '/' suffix on types 1, 3 and 4. Callers should expect different
+            // column counts between the two methods.
             List<string> data = new List<string>();
 
             int startIndex;
@@ -611,8 +611,7 @@ namespace PreciseLog.Utils
                     data.Add(line.Substring(startIndex + 1, lenght - 1));
 
                     startIndex = line.IndexOf('z');
-                    // Unlike ExtractData, type 3 here uses the lowercase letters l and m, which
-                    // match the IsValidLog check.
+                    // Type 3 uses the lowercase letters l and m, which match the IsValidLog check.
                     lastIndex = line.IndexOf('l');
                     lenght = lastIndex - startIndex;
                     data.Add(line.Substring(startIndex + 1, lenght - 1));
@@ -804,8 +803,8 @@ namespace PreciseLog.Utils
         /// <returns>A boolean value.</returns>
         public static bool IsCommentLine(string line)
         {
-            // This throws on an empty string, so callers must skip blank lines first.
-            if(line[0] == '*' ) { return true; }
+            // A blank line is not a comment.
+            if(line.StartsWith("*")) { return true; }
 
             return false;
         }

@@ -112,6 +112,12 @@ namespace PreciseLog.Utils
                 // so the average starts at that value.
                 FillWithValue(currSog);
             }
+            else
+            {
+                // The window has grown since the list was filled, so the list takes the new
+                // value and grows toward it.
+                sogs = sogs.Prepend(currSog).ToList();
+            }
 
             prevSog = currSog;
         }

@@ -67,10 +67,12 @@ namespace PreciseLog.Tests
         /// <summary>
         /// Runs the action; the first modal window it opens is handed to reply, or accepted
         /// when no reply is given. Returns that window's caption, or null when none opened.
+        /// A window still open a second after its answer is closed, and the test fails.
         /// </summary>
         private string Answer(Action action, Action<Form> reply = null)
         {
             string caption = null;
+            int ticksOpen = 0;
             using (var timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
@@ -78,7 +80,12 @@ namespace PreciseLog.Tests
                     var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != form && f.Visible);
                     if (dialog == null)
                         return;
-                    timer.Stop();
+                    if (caption != null)
+                    {
+                        if (++ticksOpen == 10)
+                            dialog.Close();
+                        return;
+                    }
                     caption = dialog.Text;
                     if (reply != null)
                         reply(dialog);
@@ -88,6 +95,7 @@ namespace PreciseLog.Tests
                 timer.Start();
                 action();
             }
+            Assert.True(ticksOpen < 10, caption + " stayed open after its answer.");
             return caption;
         }
 
@@ -114,6 +122,9 @@ namespace PreciseLog.Tests
             Assert.Equal(now.Day, Get<ComboBox>(form, "cbxEndDay").SelectedItem);
             Assert.Equal(yesterday.Day, Get<ComboBox>(form, "cbx_beginDayT").SelectedItem);
             Assert.Equal(now.Year, Get<ComboBox>(form, "cbx_endYearT").SelectedItem);
+            // Hours run 0 to 23, so the current hour is selected whatever the time of day.
+            Assert.Equal(Enumerable.Range(0, 24).Cast<object>(), Get<ComboBox>(form, "cbxBeginHour").Items.Cast<object>());
+            Assert.Equal(now.Hour, Get<ComboBox>(form, "cbx_endHourT").SelectedItem);
             Assert.Equal(new object[] { "GPS" }, Get<CheckedListBox>(form, "clbData").CheckedItems.Cast<object>());
             Assert.Equal("1 sec", Get<ComboBox>(form, "cbxFreq").SelectedItem);
             Assert.Equal("1 sec", Get<ComboBox>(form, "cbx_frequencyT").SelectedItem);
@@ -190,6 +201,10 @@ namespace PreciseLog.Tests
             Assert.Equal(new object[] { "TP1", "TP2" }, Get<CheckedListBox>(form, "chklist_acoustics").Items.Cast<object>());
             Assert.Equal(new object[] { "INS1" }, Get<CheckedListBox>(form, "chklist_inertials").Items.Cast<object>());
             Assert.True(Get<Button>(form, "btn_startTransponders").Enabled);
+
+            // No log in those hours.
+            SelectTranspondersRange(1, 2);
+            Assert.Equal("Error", Answer(() => Click("btn_loadTransponders")));
         }
 
         [Fact]
@@ -247,6 +262,14 @@ namespace PreciseLog.Tests
             Assert.Contains("UseSOGMovingAverage=True", ini);
             Assert.Contains("SOGMaWindow=2", ini);
             Assert.Contains("ParseReadingWindow=5", ini);
+
+            // A reading gap that is not a whole number keeps the one before.
+            Answer(() => menu.PerformClick(), dialog =>
+            {
+                Get<TextBox>(dialog, "txt_readingGap").Text = "";
+                Get<Button>(dialog, "btnOk").PerformClick();
+            });
+            Assert.Contains("ParseReadingWindow=5", File.ReadAllLines(Path.Combine(Config.IniPath, Config.AppName, "preciselog.ini")));
 
             Config.SavefilePath = saveDir;
             Config.SOGMaWindow = "1";
