@@ -8,11 +8,11 @@ namespace PreciseLog
         /// </summary>
         public enum LineType
         {
-            GYROLOG = 0,
-            GEODISTANCE = 1,
-            TRANSPONDER = 2,
-            MAG_GYROHEAD = 3,
-            WIND_STATION = 4
+            GPS = 0,
+            ORIGINAL_TRANSPONDER = 1,
+            WIND = 2,
+            ACOUSTIC_TRANSPONDER = 3,
+            INERTIAL_TRANSPONDER = 4
         };
     }
 }

@@ -67,63 +67,63 @@ namespace PreciseLog
         }
 
         /// <summary>
-        /// dataTypes is a bit mask. Gyro lines are wanted if any of bits 1, 2, 4, 32 or 64 is set.
-        /// Geodistance uses 8, transponder 16, magnetic gyro heading 128, wind 256. Unknown line
-        /// types always count as not selected.
+        /// dataTypes is a bit mask of DataType flags. GPS lines are wanted if any of GPS, GYRO, MRU,
+        /// SOG or COG is set. Original transponder lines use HIPAP, wind lines WIND, acoustic lines
+        /// ACO and inertial lines INE. Unknown line types always count as not selected.
         /// </summary>
         public static bool TypeNotSelected(int dataTypes, int lineType)
         {
-            if (lineType == (int)LineType.GYROLOG)
+            if (lineType == (int)LineType.GPS)
             {
-                if ((dataTypes & 1) == 1)
+                if ((dataTypes & (int)DataType.GPS) == (int)DataType.GPS)
                 {
                     return false;
                 }
 
-                if ((dataTypes & 2) == 2)
+                if ((dataTypes & (int)DataType.GYRO) == (int)DataType.GYRO)
                 {
                     return false;
                 }
 
-                if ((dataTypes & 4) == 4)
+                if ((dataTypes & (int)DataType.MRU) == (int)DataType.MRU)
                 {
                     return false;
                 }
 
-                if ((dataTypes & 32) == 32)
+                if ((dataTypes & (int)DataType.SOG) == (int)DataType.SOG)
                 {
                     return false;
                 }
 
-                if ((dataTypes & 64) == 64)
+                if ((dataTypes & (int)DataType.COG) == (int)DataType.COG)
                 {
                     return false;
                 }
             }
-            else if (lineType == (int)LineType.GEODISTANCE)
+            else if (lineType == (int)LineType.ORIGINAL_TRANSPONDER)
             {
-                if ((dataTypes & 8) == 8)
+                if ((dataTypes & (int)DataType.HIPAP) == (int)DataType.HIPAP)
                 {
                     return false;
                 }
             }
-            else if (lineType == (int)LineType.TRANSPONDER)
+            else if (lineType == (int)LineType.WIND)
             {
-                if ((dataTypes & 16) == 16)
+                if ((dataTypes & (int)DataType.WIND) == (int)DataType.WIND)
                 {
                     return false;
                 }
             }
-            else if (lineType == (int)LineType.MAG_GYROHEAD)
+            else if (lineType == (int)LineType.ACOUSTIC_TRANSPONDER)
             {
-                if ((dataTypes & 128) == 128)
+                if ((dataTypes & (int)DataType.ACO) == (int)DataType.ACO)
                 {
                     return false;
                 }
             }
-            else if (lineType == (int)LineType.WIND_STATION)
+            else if (lineType == (int)LineType.INERTIAL_TRANSPONDER)
             {
-                if ((dataTypes & 256) == 256)
+                if ((dataTypes & (int)DataType.INE) == (int)DataType.INE)
                 {
                     return false;
                 }

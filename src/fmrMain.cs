@@ -1099,25 +1099,25 @@ namespace PreciseLog
                 switch (e.Index)
                 {
                     case 0:
-                        this.dataTypesSelected |= 0x01;
+                        this.dataTypesSelected |= (int)DataType.GPS;
                         break;
                     case 1:
-                        this.dataTypesSelected |= 0x02;
+                        this.dataTypesSelected |= (int)DataType.GYRO;
                         break;
                     case 2:
-                        this.dataTypesSelected |= 0x04;
+                        this.dataTypesSelected |= (int)DataType.MRU;
                         break;
                     case 3:
-                        this.dataTypesSelected |= 0x08;
+                        this.dataTypesSelected |= (int)DataType.HIPAP;
                         break;
                     case 4:
-                        this.dataTypesSelected |= 0x10;
+                        this.dataTypesSelected |= (int)DataType.WIND;
                         break;
                     case 5:
-                        this.dataTypesSelected |= 0x20;
+                        this.dataTypesSelected |= (int)DataType.SOG;
                         break;
                     case 6:
-                        this.dataTypesSelected |= 0x40;
+                        this.dataTypesSelected |= (int)DataType.COG;
                         break;
                 }
             else
@@ -1126,25 +1126,25 @@ namespace PreciseLog
                     // Unchecking flips the bit with XOR. ItemCheck is raised only on a change, so
                     // the bit was set by the matching check.
                     case 0:
-                        this.dataTypesSelected ^= 0x01;
+                        this.dataTypesSelected ^= (int)DataType.GPS;
                         break;
                     case 1:
-                        this.dataTypesSelected ^= 0x02;
+                        this.dataTypesSelected ^= (int)DataType.GYRO;
                         break;
                     case 2:
-                        this.dataTypesSelected ^= 0x04;
+                        this.dataTypesSelected ^= (int)DataType.MRU;
                         break;
                     case 3:
-                        this.dataTypesSelected ^= 0x08;
+                        this.dataTypesSelected ^= (int)DataType.HIPAP;
                         break;
                     case 4:
-                        this.dataTypesSelected ^= 0x10;
+                        this.dataTypesSelected ^= (int)DataType.WIND;
                         break;
                     case 5:
-                        this.dataTypesSelected ^= 0x20;
+                        this.dataTypesSelected ^= (int)DataType.SOG;
                         break;
                     case 6:
-                        this.dataTypesSelected ^= 0x40;
+                        this.dataTypesSelected ^= (int)DataType.COG;
                         break;
                 }
         }
