@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using PreciseLog.Models;
 using PreciseLog.Utils;
+using static PreciseLog.Defines;
 
 namespace PreciseLog
 {
@@ -88,7 +89,7 @@ namespace PreciseLog
                         // Speed is stored for every type 0 line, sampled or not, so the moving
                         // average sees the full series. The time gap is taken from the previous
                         // type 0 line.
-                        if (lineType == 0)
+                        if (lineType == (int)LineType.GPS)
                         {
                             _diff = _currTime - _prevTime;
 
@@ -107,7 +108,7 @@ namespace PreciseLog
                         {
                             var tmpLineData = BlackboxUtils.ExtractDataEx(tempLine, lineType);
 
-                            if (lineType == 0)
+                            if (lineType == (int)LineType.GPS)
                             {
                                 // The last two columns are replaced with the smoothed speed and
                                 // its quality. Values use the invariant culture so the decimal
@@ -145,7 +146,7 @@ namespace PreciseLog
 
                             var tmpLineData = BlackboxUtils.ExtractDataEx(tempLine, lineType);
 
-                            if (lineType == 0)
+                            if (lineType == (int)LineType.GPS)
                             {
                                 tmpLineData[tmpLineData.Length - 2] = _sogManager.MovingAverage.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
@@ -212,7 +213,7 @@ namespace PreciseLog
         {
             switch (type)
             {
-                case 0:
+                case (int)LineType.GPS:
 
                     if (data.Length < 12)
                     {
@@ -266,7 +267,7 @@ namespace PreciseLog
                     break;
 
 
-                case 1:
+                case (int)LineType.ORIGINAL_TRANSPONDER:
 
                     if (data.Length < 6)
                     {
@@ -290,7 +291,7 @@ namespace PreciseLog
 
                     break;
 
-                case 2:
+                case (int)LineType.WIND:
 
                     if (data.Length < 4)
                     {

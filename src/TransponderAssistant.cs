@@ -6,6 +6,7 @@ using PreciseLog.Export;
 using PreciseLog.Models;
 using PreciseLog.Utils;
 using System.IO;
+using static PreciseLog.Defines;
 
 namespace PreciseLog
 {
@@ -142,7 +143,7 @@ namespace PreciseLog
                     // Type 0 lines advance lastSecondInFile by the time elapsed since the previous
                     // type 0 line. This lets the catch-up branch measure how far reading has gone
                     // past the block start.
-                    if (type == 0)
+                    if (type == (int)LineType.GPS)
                     {
                         if (lastBoxedTime != DateTime.MinValue)
                             lastInterval = currentTime - lastBoxedTime;
@@ -157,7 +158,7 @@ namespace PreciseLog
                     {
                         // Type 1 lines are lowercased and re-typed before extraction, so they are
                         // parsed as whatever type their lowercase form has.
-                        if (type == 1)
+                        if (type == (int)LineType.ORIGINAL_TRANSPONDER)
                         {
                             line = line.ToLower();
                             type = BlackboxUtils.GetLineType(line);
@@ -165,12 +166,12 @@ namespace PreciseLog
 
                         var entry = BlackboxUtils.ExtractDataEx(line, type);
 
-                        if (type == 0)
+                        if (type == (int)LineType.GPS)
                         {
                             instance.date = entry[0];
                             instance.time = entry[1];
                         }
-                        else if (type == 3)
+                        else if (type == (int)LineType.ACOUSTIC_TRANSPONDER)
                         {
                             foreach (var transponder in selected)
                             {
@@ -195,7 +196,7 @@ namespace PreciseLog
                                 }
                             }
                         }
-                        else if (type == 4)
+                        else if (type == (int)LineType.INERTIAL_TRANSPONDER)
                         {
                             foreach (var transponder in selected)
                             {
@@ -241,18 +242,18 @@ namespace PreciseLog
 
                             currentBlockSeconds = currentSecond;
                         }
-                        if (type == 1)
+                        if (type == (int)LineType.ORIGINAL_TRANSPONDER)
                         {
                             line = line.ToLower();
                             type = BlackboxUtils.GetLineType(line);
                         }
                         var entry = BlackboxUtils.ExtractDataEx(line, type);
-                        if (type == 0)
+                        if (type == (int)LineType.GPS)
                         {
                             instance.date = entry[0];
                             instance.time = entry[1];
                         }
-                        else if (type == 3)
+                        else if (type == (int)LineType.ACOUSTIC_TRANSPONDER)
                         {
 
                             foreach (var transponder in selected)
@@ -276,7 +277,7 @@ namespace PreciseLog
                                 }
                             }
                         }
-                        else if (type == 4)
+                        else if (type == (int)LineType.INERTIAL_TRANSPONDER)
                         {
                             foreach (var transponder in selected)
                             {
@@ -309,12 +310,12 @@ namespace PreciseLog
                         // than 20 seconds past the block start, measured by lastSecondInFile.
                         if (!(lastSecondInFile > (lastSecondInBlock + 20) || allFound))
                         {
-                            if (type == 1)
+                            if (type == (int)LineType.ORIGINAL_TRANSPONDER)
                             {
                                 line = line.ToLower();
                                 type = BlackboxUtils.GetLineType(line);
                             }
-                            else if (type == 2)
+                            else if (type == (int)LineType.WIND)
                                 continue;
 
                             var entry = BlackboxUtils.ExtractDataEx(line, type);
@@ -326,7 +327,7 @@ namespace PreciseLog
                                 {
                                     // The found check keeps a later record from replacing one
                                     // already taken for this block.
-                                    if (type == 3 && !foundObjects[entry[6]])
+                                    if (type == (int)LineType.ACOUSTIC_TRANSPONDER && !foundObjects[entry[6]])
                                     {
                                         Transponder t = new Transponder();
                                         t.Time = BlackboxUtils.ExtractTime(line, type);
@@ -340,7 +341,7 @@ namespace PreciseLog
                                             instance.acoustics.Add(t.Code, t);
                                         foundObjects[t.Code] = true;
                                     }
-                                    else if (type == 4)
+                                    else if (type == (int)LineType.INERTIAL_TRANSPONDER)
                                     {
                                         if (!foundObjects[entry[6]])
                                         {

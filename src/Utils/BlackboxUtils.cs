@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using static PreciseLog.Defines;
 
 namespace PreciseLog.Utils
 {
@@ -42,11 +43,11 @@ namespace PreciseLog.Utils
             // The order of the checks matters. A line holding 'N' is type 0 even if it also holds
             // 'X', 'W' or 'S'. Lowercase 'h' lines are reached only when no uppercase N, X, W or S
             // appears. -1 means no type matched.
-            if (tempStr.Contains('N')) { result = 0; } //<Q/> N
-            else if (tempStr.Contains('X')) { result = 1; }
-            else if (tempStr.Contains('W') || tempStr.Contains('S')) { result = 2; } //<Q/> W
-            else if (tempStr.Contains('h') && tempStr.Contains('m')) { result = 3; } //<Q/> h(m)
-            else if (tempStr.Contains('h') && tempStr.Contains('g')) { result = 4; } //<Q/> h(g)
+            if (tempStr.Contains('N')) { result = (int)LineType.GPS; } //<Q/> N
+            else if (tempStr.Contains('X')) { result = (int)LineType.ORIGINAL_TRANSPONDER; }
+            else if (tempStr.Contains('W') || tempStr.Contains('S')) { result = (int)LineType.WIND; } //<Q/> W
+            else if (tempStr.Contains('h') && tempStr.Contains('m')) { result = (int)LineType.ACOUSTIC_TRANSPONDER; } //<Q/> h(m)
+            else if (tempStr.Contains('h') && tempStr.Contains('g')) { result = (int)LineType.INERTIAL_TRANSPONDER; } //<Q/> h(g)
 
             return result;
         }
@@ -68,28 +69,28 @@ namespace PreciseLog.Utils
 
             switch (lineType)
             {
-                case 0: //<Q/> N
+                case (int)LineType.GPS: //<Q/> N
                     // Type 0 needs H, N and G, plus at least one of S, T or A. It has no fixed
                     // length because the S/C group is optional.
                     if (tempStr.Contains('H') && tempStr.Contains('N') && tempStr.Contains('G'))
                         if (tempStr.Contains('S') || tempStr.Contains('T') || tempStr.Contains('A'))
                             return true;
                     break;
-                case 1: //<Q/> X
+                case (int)LineType.ORIGINAL_TRANSPONDER: //<Q/> X
                     // Type 1 and type 3 records must be exactly 51 characters after trimming. Type
                     // 2 must be exactly 30.
                     if (tempStr.Contains('H') && tempStr.Contains('L') && tempStr.Contains('M') && tempStr.Length == 51)
                         return true;
                     break;
-                case 2: //<Q/> W
+                case (int)LineType.WIND: //<Q/> W
                     if (tempStr.Contains('H') && tempStr.Contains('W') && tempStr.Contains('B') && tempStr.Length == 30)
                         return true;
                     break;
-                case 3: //<Q/> h(m)
+                case (int)LineType.ACOUSTIC_TRANSPONDER: //<Q/> h(m)
                     if (tempStr.Contains('h') && tempStr.Contains('x') && tempStr.Contains('l') && tempStr.Contains('m') && tempStr.Length == 51)
                         return true;
                     break;
-                case 4: //<Q/> h(g)
+                case (int)LineType.INERTIAL_TRANSPONDER: //<Q/> h(g)
                     if(tempStr.Contains('h') && tempStr.Contains('x') && tempStr.Contains('a') && tempStr.Contains('g'))
                         if(tempStr.Length == 50 || tempStr.Length == 51)
                             return true;
@@ -118,20 +119,20 @@ namespace PreciseLog.Utils
             var lastIndex = -1;
             switch (type)
             {
-                case 0:
+                case (int)LineType.GPS:
                     lastIndex = line.IndexOf('E');
                     break;
-                case 1:
+                case (int)LineType.ORIGINAL_TRANSPONDER:
                     lastIndex = line.IndexOf('X');
                     break;
-                case 2:
+                case (int)LineType.WIND:
                     lastIndex = line.IndexOf('W');
                     if (lastIndex == -1) { lastIndex = line.IndexOf('S'); } //<Q/> S, C
                     break;
-                case 3: 
+                case (int)LineType.ACOUSTIC_TRANSPONDER: 
                     lastIndex = line.IndexOf('x');
                     break;
-                case 4:
+                case (int)LineType.INERTIAL_TRANSPONDER:
                     lastIndex = line.IndexOf('x');
                     break;
             }
@@ -180,7 +181,7 @@ namespace PreciseLog.Utils
                 // Type 0 always yields 11 entries: date, time, E, N, G, P, R, then V, S and C,
                 // then two empty padding entries. This holds with or without an S/C group, so
                 // column positions stay fixed.
-                case 0: //<Q/> N
+                case (int)LineType.GPS: //<Q/> N
                     startIndex = line.IndexOf('D');
                     lastIndex = line.IndexOf('H');
                     lenght = lastIndex - startIndex;
@@ -253,7 +254,7 @@ namespace PreciseLog.Utils
 
 
                     break;
-                case 1: //<Q/> X
+                case (int)LineType.ORIGINAL_TRANSPONDER: //<Q/> X
                     startIndex = line.IndexOf('H');
                     lastIndex = line.IndexOf('X');
                     lenght = lastIndex - startIndex;
@@ -288,7 +289,7 @@ namespace PreciseLog.Utils
                     data.Add(line.Substring(startIndex + 1, lenght - 1));
 
                     break;
-                case 2: //<Q/> W
+                case (int)LineType.WIND: //<Q/> W
                     startIndex = line.IndexOf('D');
                     lastIndex = line.IndexOf('H');
                     lenght = lastIndex - startIndex;
@@ -316,7 +317,7 @@ namespace PreciseLog.Utils
                     data.Add(line.Substring(startIndex + 1, lenght - 1));
 
                     break;
-                case 3: //<Q/> h(m)
+                case (int)LineType.ACOUSTIC_TRANSPONDER: //<Q/> h(m)
                     startIndex = line.IndexOf('h');
                     lastIndex = line.IndexOf('x');
                     lenght = lastIndex - startIndex;
@@ -349,7 +350,7 @@ namespace PreciseLog.Utils
                     data.Add(line.Substring(startIndex + 1, lenght - 1));
 
                     break;
-                case 4: //<Q/> h(g)
+                case (int)LineType.INERTIAL_TRANSPONDER: //<Q/> h(g)
                     startIndex = line.IndexOf('h');
                     lastIndex = line.IndexOf('x');
                     lenght = lastIndex - startIndex;
@@ -410,7 +411,7 @@ namespace PreciseLog.Utils
             QTime qTime;
             switch (type)
             {
-                case 0: //<Q/> N
+                case (int)LineType.GPS: //<Q/> N
                     startIndex = line.IndexOf('D');
                     lastIndex = line.IndexOf('H');
                     lenght = lastIndex - startIndex;
@@ -485,7 +486,7 @@ namespace PreciseLog.Utils
 
 
                     break;
-                case 1: //<Q/> X
+                case (int)LineType.ORIGINAL_TRANSPONDER: //<Q/> X
                     startIndex = line.IndexOf('H');
                     lastIndex = line.IndexOf('X');
                     lenght = lastIndex - startIndex;
@@ -567,7 +568,7 @@ namespace PreciseLog.Utils
 
 
                     break;
-                case 2: //<Q/> W
+                case (int)LineType.WIND: //<Q/> W
                     startIndex = line.IndexOf('D');
                     lastIndex = line.IndexOf('H');
                     lenght = lastIndex - startIndex;
@@ -593,7 +594,7 @@ namespace PreciseLog.Utils
                     data.Add(line.Substring(startIndex + 1, lenght - 1));
 
                     break;
-                case 3: //<Q/> h(m)
+                case (int)LineType.ACOUSTIC_TRANSPONDER: //<Q/> h(m)
                     startIndex = line.IndexOf('h');
                     lastIndex = line.IndexOf('x');
                     lenght = lastIndex - startIndex;
@@ -642,7 +643,7 @@ namespace PreciseLog.Utils
                     }
 
                     break;
-                case 4: //<Q/> h(g)
+                case (int)LineType.INERTIAL_TRANSPONDER: //<Q/> h(g)
                     startIndex = line.IndexOf('h');
                     lastIndex = line.IndexOf('x');
                     lenght = lastIndex - startIndex;
@@ -707,7 +708,7 @@ namespace PreciseLog.Utils
             int startIndex = 0;
             int lenght = 0;
                     // Only type 0 can carry SOG. Every other type returns the literal "undefined".
-                    if(type == 0) //<Q/> N
+                    if(type == (int)LineType.GPS) //<Q/> N
                     {
                         var ss = line.IndexOf('S');
                         // This requires more than 6 characters after 'S', so a stray 'S' near the
