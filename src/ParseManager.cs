@@ -32,10 +32,10 @@ namespace PreciseLog
 
             string tempLine = null;
 
-            int prevYear = 0,
+            int prevDate = 0,
                 prevHour = 0;
 
-            int currYear = 0,
+            int currDate = 0,
                 currHour = 0;
 
             foreach (var fileInfo in files)
@@ -43,22 +43,22 @@ namespace PreciseLog
                 Field field = null;
                 string meridian = "";
 
-                // NextHour and LastHour hold seconds values despite their names. They reset per
-                // file, so the first line of each file always starts a sample.
-                int NextHour = -1;
+                // nextSecond and lastSecond reset per file, so the first line of each file always
+                // starts a sample.
+                int nextSecond = -1;
 
-                int LastHour = -1;
+                int lastSecond = -1;
 
                 int tempTime = -1;
 
                 _streamReader = LoadFileToRead(fileInfo.FullName);
 
                 /* Parse file name information */
-                currYear = BlackboxUtils.ParseFilenameDate(fileInfo.Name);
+                currDate = BlackboxUtils.ParseFilenameDate(fileInfo.Name);
                 currHour = BlackboxUtils.ParseFilenameTime(fileInfo.Name);
 
                 /* Clear SOG moving average cache */
-                if (!(currYear == prevYear && (currYear - prevYear) == 1 || (currHour - prevHour) == 1))
+                if (!(currDate == prevDate && (currDate - prevDate) == 1 || (currHour - prevHour) == 1))
                 {
                     _sogArray.Clear();
                 }
@@ -93,8 +93,6 @@ namespace PreciseLog
                         {
                             _diff = _currTime - _prevTime;
 
-                            var sec = _diff.TotalSeconds;
-
                             var sog = BlackboxUtils.ExtractSOG(tempLine, lineType);
 
                             _sogManager.StoreSog(sog, _diff);
@@ -104,7 +102,7 @@ namespace PreciseLog
 
                         // Another line at the sampled second, e.g. a different sensor, is merged
                         // into the current Field.
-                        if (tempTime == LastHour )
+                        if (tempTime == lastSecond )
                         {
                             var tmpLineData = BlackboxUtils.ExtractDataEx(tempLine, lineType);
 
@@ -120,14 +118,14 @@ namespace PreciseLog
 
                             SaveOnObject(field, tmpLineData, lineType);
                         }
-                        else if (tempTime >= NextHour)
+                        else if (tempTime >= nextSecond)
                         {
                             // The next sample is due interval seconds after this line. With
                             // interval 5 and a line at second 12, the next sample is taken at
                             // second 17 or later.
-                            NextHour = tempTime + interval;
+                            nextSecond = tempTime + interval;
 
-                            if (tempTime != LastHour)
+                            if (tempTime != lastSecond)
                             {
                                 if (field != null)
                                 {
@@ -141,7 +139,7 @@ namespace PreciseLog
 
                                 field.meridian = meridian;
 
-                                LastHour = tempTime;
+                                lastSecond = tempTime;
                             }
 
                             var tmpLineData = BlackboxUtils.ExtractDataEx(tempLine, lineType);
@@ -154,7 +152,7 @@ namespace PreciseLog
                             }
 
                             SaveOnObject(field, tmpLineData, lineType);
-                            LastHour = tempTime;
+                            lastSecond = tempTime;
                         }
                     }
                 }
@@ -166,7 +164,7 @@ namespace PreciseLog
                 }
 
                 /* Store for next file */
-                prevYear = currYear;
+                prevDate = currDate;
                 prevHour = currHour;
             }
 
