@@ -46,14 +46,14 @@ namespace PreciseLog
                         
                         // The code is everything after the last '/'. Lines without a '/' are
                         // ignored.
-                        int commaIdx = line.LastIndexOf('/');
+                        int slashIdx = line.LastIndexOf('/');
 
-                        if (commaIdx == -1)
+                        if (slashIdx == -1)
                             continue;
                         
                         // Codes are uppercased, so the same code written in any case is listed
                         // once.
-                        string transponder = line.Substring(commaIdx + 1).ToUpper();
+                        string transponder = line.Substring(slashIdx + 1).ToUpper();
 
                         // A 'g' anywhere in the lowercased line, not just in the code, puts the
                         // code in the inertial list.
@@ -237,8 +237,7 @@ namespace PreciseLog
 
                             // Rebuilt with every flag false for the new block, keeping the same
                             // keys.
-                            foundObjects = (from item in foundObjects
-                                            select item).ToDictionary((kvp) => kvp.Key, (kvp) => false);
+                            foundObjects = foundObjects.ToDictionary((kvp) => kvp.Key, (kvp) => false);
 
                             currentBlockSeconds = currentSecond;
                         }
