@@ -807,7 +807,7 @@ namespace PreciseLog
             int AUX_TIME = 0;
             int Secondimport = 0;
             float AUX_PERIOD;
-            bool Purpose = true;
+            bool isGpsLine = true;
             foreach (FileInfo file in files)
             {
                 reader = LoadFileToRead(file.FullName);
@@ -835,7 +835,7 @@ namespace PreciseLog
 
                     else
                     {
-                        Purpose = IsGPSLine(line);
+                        isGpsLine = IsGPSLine(line);
                         if (IsGPSLine(line))
                         {
                             string telegram = QHelper.TelegramRescontructor(line, ";");
@@ -860,7 +860,7 @@ namespace PreciseLog
                         if (AUX_PERIOD < (int)period)
                         {
 
-                            if (Purpose)
+                            if (isGpsLine)
                             {
                                 continue;
                             }
@@ -872,7 +872,7 @@ namespace PreciseLog
                             }
                         }
 
-                        else if (!Purpose)
+                        else if (!isGpsLine)
                         {
                             AUX_PERIOD--;
                             continue;
