@@ -28,11 +28,9 @@ namespace PreciseLog
 		/// </summary>
 		public string GetLine ()
 		{
-			long length = 0;
 			string line = "";
 			if (file != null && !reader.EndOfStream) {
 				line = reader.ReadLine ();
-				length = line.Length;
 			}
 			return line;
 		}

@@ -14,7 +14,6 @@ namespace PreciseLog
         public static string FormatToBlackBoxFilename(int year, int month, int day, int hour)
         {
             var strBuilder = new StringBuilder();
-            strBuilder.Clear();
 
             strBuilder.Append(year);
 

@@ -244,8 +244,6 @@ public class QHelper
 
         GradosLat = (int)(thirdparLat * 1000);
 
-        var forthparLat = (thirdparLat * 1000) % 1;
-
         var Milesema1 = GradosLat;
 
         var GradosLon = (int)posyrad;
@@ -267,8 +265,6 @@ public class QHelper
         var SegLon = GradosLon;
 
         GradosLon = (int)(thirdparLon * 1000);
-
-        var forthparLon = (thirdparLon * 1000) % 1;
 
         var Milesema2 = GradosLon;
 

@@ -446,8 +446,7 @@ namespace PreciseLog
                     // Titles are built after parsing because the transponder headers depend on
                     // flags that ParseFilesEx sets.
                     exporter.WriteFile(SetupColumnTitles(dataTypesSelected, multipleTranspondersType, transponderType), SetupColumnContent(entries, dataTypesSelected));
-                    string file_path = saveFileDialog1.FileName;
-                    exporter.SaveFile(file_path);
+                    exporter.SaveFile(saveFileDialog1.FileName);
                     EnableControls(true);
                 }
                 else
@@ -1647,8 +1646,7 @@ namespace PreciseLog
                 int totalOfInertials = TransponderAssistant.GetTotalNumberOfInertials(chosenCode);
                 exporter.WriteFile(TransponderAssistant.SetupColumnsTitle(chosenCode, totalOfAcoustics, totalOfInertials),
                                                           TransponderAssistant.SetupColumnsContent(data));
-                string file_path = saveFileDialog1.FileName;
-                exporter.SaveFile(file_path);
+                exporter.SaveFile(saveFileDialog1.FileName);
             }
         }
 

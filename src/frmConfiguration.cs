@@ -124,12 +124,10 @@ namespace PreciseLog
             {
                 using (StreamReader configFile = new StreamReader(filePath))
                 {
-                    string lineOfFile = "";
                     List<string> lines = new List<string>();
                     while (!configFile.EndOfStream)
                     {
-                        lineOfFile = configFile.ReadLine();
-                        lines.Add(lineOfFile);
+                        lines.Add(configFile.ReadLine());
                     }
                     foreach (string line in lines)
                     {
@@ -155,7 +153,7 @@ namespace PreciseLog
                             {
                                 // Only the exact text "True" enables it; "true" or anything else
                                 // gives false.
-                                Config.UseSOGMovingAverage = line.Substring(pos + 1) == "True" ? true : false;
+                                Config.UseSOGMovingAverage = line.Substring(pos + 1) == "True";
                             }
                             if (line.Substring(0, pos) == "SOGMaWindow")
                             {

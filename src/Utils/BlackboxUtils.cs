@@ -386,9 +386,6 @@ namespace PreciseLog.Utils
             }
 
             // These variables are locals, so clearing them here has no effect on the result.
-            qTime = null;
-            qDate = null;
-
             return data.ToArray();
         }
         /// <summary>
@@ -638,7 +635,6 @@ namespace PreciseLog.Utils
                         data.Add(line.Substring(startIndex + 1, lenght - 1));
 
                         startIndex = line.IndexOf(' ');
-                        lastIndex = line.Length;
                         data.Add(line.Substring(startIndex + 2));
                     }
 
@@ -683,15 +679,11 @@ namespace PreciseLog.Utils
                         data.Add(line.Substring(startIndex + 1, lenght - 1));
 
                         startIndex = line.IndexOf(' ');
-                        lastIndex = line.Length;
                         data.Add(line.Substring(startIndex + 2));
                     }
 
                     break;
             }
-
-            qTime = null;
-            qDate = null;
 
             return data.ToArray();
         }

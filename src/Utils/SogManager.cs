@@ -182,7 +182,7 @@ namespace PreciseLog.Utils
 
             // When the list is empty this is 0/0, which gives NaN rather than a value between 0
             // and 1.
-            return 1 - (double)count / (double)sogs.Count;
+            return 1 - (double)count / sogs.Count;
         }
         /// <summary>
         /// Calculates the standard deviation from a given dataset.
@@ -204,9 +204,7 @@ namespace PreciseLog.Utils
             // This divides by N, so the result is the population standard deviation. An empty
             // dataset makes Average throw.
             double avg = sum / data.Count();
-            double val = Math.Sqrt(avg);
-
-            return val;
+            return Math.Sqrt(avg);
         }
     }
 }
