@@ -718,14 +718,14 @@ namespace PreciseLog.Utils
             return output;
         }
         /// <summary>
-        /// Parses a blackbox *.9gl filename (yymmdd).
+        /// Parses a blackbox *.9gl filename (yyyyMMdd).
         /// </summary>
         /// <param line="name">The filename to be parsed.</param>
         /// <returns>An integer representing the filename's date in a *.9gl blackbox.</returns>
         public static int ParseFilenameDate(string filename)
         {
             // The first 8 characters of the name must parse as an integer, otherwise the result is
-            // -1. A name shorter than 8 characters also returns -1.
+            // 0, as TryParse leaves it. A name shorter than 8 characters returns -1.
             if(filename.Length < 8) { return -1; }
             var tempName = filename.Substring(0, 8);
             int fileNameInt = -1;
@@ -741,7 +741,7 @@ namespace PreciseLog.Utils
         public static int ParseFilenameTime(string filename)
         {
             if (filename.Length < 10) { return -1; }
-            // Characters 8 and 9 hold the hour. A short or non-numeric value gives -1.
+            // Characters 8 and 9 hold the hour. A non-numeric value gives 0.
             var tempName = filename.Substring(8, 2);
             int fileNameInt = -1;
             int.TryParse(tempName, out fileNameInt);
